@@ -1,0 +1,59 @@
+using Android.App;
+using Com.Syncfusion.Charts;
+using Syncfusion.SfChart.XForms;
+using Syncfusion.SfChart.XForms.Droid;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace FishingFanatic.Droid
+{
+    /// <summary>
+    /// Swaps in a native chart whose series are all drawn as spline areas.
+    /// </summary>
+    public class CustomSfChartRenderer : SfChartRenderer
+    {
+        protected override void OnElementChanged(ElementChangedEventArgs<SfChart> e)
+        {
+            base.OnElementChanged(e);
+           
+        }
+
+        public override SfChartExt CreateNativeChart()
+        {
+            return new CustomeNativeChart(Application.Context);
+        }
+
+    }
+    public class CustomeNativeChart : SfChartExt
+    {
+
+
+        public CustomeNativeChart(Android.Content.Context context) : base(context)
+        {
+
+        }
+
+
+        /// <summary>
+        /// Every series becomes a spline area, whatever type the Forms series declares.
+        /// </summary>
+        protected override ChartSeries CreateNativeChartSeries(ChartSeries formSeries)
+        {
+            return new CustomAreaSeries();          
+        }
+    }
+
+    public class CustomAreaSeries : SplineAreaSeries
+    {
+        /// <summary>
+        /// Left empty, so the base attach step never runs for these series.
+        /// </summary>
+        protected override void OnAttachedToChart()
+        {
+             
+        }
+    
+    }
+
+
+    }

@@ -1,0 +1,25 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using android = Android;
+using Android.Widget;
+using Android.Util;
+using Android.Graphics;
+using Android.Content;
+
+namespace FishingFanatic.Droid
+{
+    class MyButtonRenderer : ButtonRenderer
+    {
+        public MyButtonRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Button> e)
+        {
+            base.OnElementChanged(e);
+            var button = Control as Android.Widget.Button;
+            // Stops Android from upper-casing button text, so labels show as written.
+            button.SetAllCaps(false);
+        }
+    }
+}
