@@ -20,7 +20,7 @@ namespace FishingFanatic.Droid
 
         public override SfChartExt CreateNativeChart()
         {
-            return new CustomeNativeChart(Application.Context);
+            return new CustomeNativeChart(Android.App.Application.Context);
         }
 
     }

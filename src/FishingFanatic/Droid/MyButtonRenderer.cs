@@ -3,7 +3,6 @@ using Xamarin.Forms.Platform.Android;
 using android = Android;
 using Android.Widget;
 using Android.Util;
-using Android.Graphics;
 using Android.Content;
 
 namespace FishingFanatic.Droid

@@ -1,0 +1,7 @@
+namespace FishingFanatic.Interfaces
+{
+    public interface IGetVersionOnAndroid
+    {
+        string GetVersionOnAndroid();
+    }
+}

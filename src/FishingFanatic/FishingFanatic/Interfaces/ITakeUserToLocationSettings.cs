@@ -1,0 +1,7 @@
+namespace FishingFanatic.Interfaces
+{
+    public interface ITakeUserToLocationSettings
+    {
+        void GoToLocationSettings();
+    }
+}

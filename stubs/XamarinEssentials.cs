@@ -1,0 +1,18 @@
+// Stand-in for Xamarin.Essentials' Android Platform class: it keeps what it is handed.
+using Android.App;
+using Android.Content.PM;
+using Android.OS;
+
+namespace Xamarin.Essentials
+{
+    public static class Platform
+    {
+        public static Activity CurrentActivity { get; private set; }
+        public static (int RequestCode, string[] Permissions, Permission[] GrantResults) LastPermissionsResult { get; private set; }
+
+        public static void Init(Activity activity, Bundle bundle) => CurrentActivity = activity;
+
+        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) =>
+            LastPermissionsResult = (requestCode, permissions, grantResults);
+    }
+}
