@@ -1,7 +1,9 @@
 using Android.Content;
 using Android.Locations;
+using FishingFanatic.Droid;
 using FishingFanatic.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TakeUserToLocationSettings))]
 namespace FishingFanatic.Droid
 {
     class TakeUserToLocationSettings : ITakeUserToLocationSettings
