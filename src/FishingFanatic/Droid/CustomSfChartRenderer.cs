@@ -4,7 +4,9 @@ using Syncfusion.SfChart.XForms;
 using Syncfusion.SfChart.XForms.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using FishingFanatic.Droid;
 
+[assembly: ExportRenderer(typeof(SfChart), typeof(CustomSfChartRenderer))]
 namespace FishingFanatic.Droid
 {
     /// <summary>

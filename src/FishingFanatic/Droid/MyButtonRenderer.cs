@@ -4,7 +4,9 @@ using android = Android;
 using Android.Widget;
 using Android.Util;
 using Android.Content;
+using FishingFanatic.Droid;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.Button), typeof(MyButtonRenderer))]
 namespace FishingFanatic.Droid
 {
     class MyButtonRenderer : ButtonRenderer
