@@ -1,9 +1,9 @@
 // Stand-in for Syncfusion SfChart for Xamarin.Forms: the Forms chart, the native chart and its series,
-// and the renderer that builds one from the other. Nothing is drawn.
+// and the renderer that builds one from the other. As in the library, the Forms and the native series
+// share their simple names. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Com.Syncfusion.Charts;
 using Xamarin.Forms.Platform.Android;
 
 namespace Com.Syncfusion.Charts
@@ -21,6 +21,13 @@ namespace Com.Syncfusion.Charts
 
 namespace Syncfusion.SfChart.XForms
 {
+    /// <summary>A series as the Forms page declares it.</summary>
+    public class ChartSeries { }
+
+    public class SplineAreaSeries : ChartSeries { }
+    public class ColumnSeries : ChartSeries { }
+    public class LineSeries : ChartSeries { }
+
     public class SfChart : Xamarin.Forms.View
     {
         public IList<ChartSeries> Series { get; } = new List<ChartSeries>();
@@ -34,11 +41,12 @@ namespace Syncfusion.SfChart.XForms.Droid
     {
         public SfChartExt(Context context) { }
 
-        public IList<ChartSeries> Series { get; } = new List<ChartSeries>();
+        public IList<Com.Syncfusion.Charts.ChartSeries> Series { get; } = new List<Com.Syncfusion.Charts.ChartSeries>();
 
-        /// <summary>The native series for a Forms series: by default one of the same type.</summary>
-        protected internal virtual ChartSeries CreateNativeChartSeries(ChartSeries formSeries) =>
-            (ChartSeries)Activator.CreateInstance(formSeries.GetType());
+        /// <summary>The native series for a Forms series: by default the native series of the same name.</summary>
+        protected internal virtual Com.Syncfusion.Charts.ChartSeries CreateNativeChartSeries(ChartSeries formSeries) =>
+            (Com.Syncfusion.Charts.ChartSeries)Activator.CreateInstance(
+                typeof(Com.Syncfusion.Charts.ChartSeries).Assembly.GetType("Com.Syncfusion.Charts." + formSeries.GetType().Name));
     }
 
     public class SfChartRenderer : ViewRenderer<SfChart, SfChartExt>

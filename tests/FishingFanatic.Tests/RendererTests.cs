@@ -1,5 +1,4 @@
 using Android.App;
-using Com.Syncfusion.Charts;
 using FishingFanatic.Droid;
 using Syncfusion.SfChart.XForms;
 using Syncfusion.SfChart.XForms.Droid;

@@ -39,13 +39,13 @@ namespace FishingFanatic.Droid
         /// <summary>
         /// Every series becomes a spline area, whatever type the Forms series declares.
         /// </summary>
-        protected override ChartSeries CreateNativeChartSeries(ChartSeries formSeries)
+        protected override Com.Syncfusion.Charts.ChartSeries CreateNativeChartSeries(Syncfusion.SfChart.XForms.ChartSeries formSeries)
         {
             return new CustomAreaSeries();          
         }
     }
 
-    public class CustomAreaSeries : SplineAreaSeries
+    public class CustomAreaSeries : Com.Syncfusion.Charts.SplineAreaSeries
     {
         /// <summary>
         /// Left empty, so the base attach step never runs for these series.
