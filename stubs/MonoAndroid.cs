@@ -217,7 +217,7 @@ namespace Android.Util
 namespace Android.OS
 {
     /// <summary>API levels.</summary>
-    public enum BuildVersionCodes { }
+    public enum BuildVersionCodes { M = 23 }
 
     public static class Build
     {

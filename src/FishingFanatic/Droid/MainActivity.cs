@@ -34,7 +34,7 @@ namespace FishingFanatic.Droid
 
             // Runtime permission requests exist only from API 23 on; older versions grant storage
             // at install time.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 // Asks only when both read and write are denied; if either one is granted, nothing
                 // is requested.
