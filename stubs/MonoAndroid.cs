@@ -241,6 +241,8 @@ namespace Android.Locations
 {
     public class LocationManager
     {
+        public const string GpsProvider = "gps";
+
         public bool IsProviderEnabled(string provider) => DeviceState.Providers.Contains(provider);
     }
 }

@@ -19,7 +19,7 @@ namespace FishingFanatic.Droid
             var locationManager = (LocationManager)MainActivity.Context.GetSystemService(Context.LocationService);
             // Reports only whether the GPS provider is switched on, not whether a fix is
             // available; network location is ignored.
-            return (locationManager.IsProviderEnabled("gps"));
+            return locationManager.IsProviderEnabled(LocationManager.GpsProvider);
         }
     }
 }
