@@ -40,12 +40,12 @@ namespace FishingFanatic.Droid
                 // is requested.
                 if (ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadExternalStorage) != Permission.Granted && ContextCompat.CheckSelfPermission(this, Manifest.Permission.WriteExternalStorage) != Permission.Granted)
                 {
-                    string[] PermissionsLocation =
+                    string[] PermissionsStorage =
                     {
                         Manifest.Permission.ReadExternalStorage,
                         Manifest.Permission.WriteExternalStorage
                     };
-                    ActivityCompat.RequestPermissions(this, PermissionsLocation, 1);
+                    ActivityCompat.RequestPermissions(this, PermissionsStorage, 1);
                 }
             }
 
