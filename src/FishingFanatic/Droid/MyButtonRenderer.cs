@@ -18,9 +18,8 @@ namespace FishingFanatic.Droid
         protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Button> e)
         {
             base.OnElementChanged(e);
-            var button = Control as Android.Widget.Button;
             // Stops Android from upper-casing button text, so labels show as written.
-            button.SetAllCaps(false);
+            Control.SetAllCaps(false);
         }
     }
 }
