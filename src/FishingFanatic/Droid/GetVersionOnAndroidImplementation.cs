@@ -13,8 +13,7 @@ namespace FishingFanatic.Droid
             var context = Android.App.Application.Context.ApplicationContext;
             // Returns the integer build number (VersionCode), not the display version name, turned
             // into a string.
-            string currentVersionNumber = context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionCode.ToString();
-            return currentVersionNumber;
+            return context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionCode.ToString();
         }
     }
 }

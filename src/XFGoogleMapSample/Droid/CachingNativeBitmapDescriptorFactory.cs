@@ -20,11 +20,10 @@ namespace XFGoogleMapSample.Droid
       // every call.
       if (!string.IsNullOrEmpty(descriptor.Id))
       {
-        var bitmapDescriptor = _cache.GetOrAdd(descriptor.Id, _ =>
+        return _cache.GetOrAdd(descriptor.Id, _ =>
         {
           return defaultFactory.ToNative(descriptor);
         });
-        return bitmapDescriptor;
       }
       else
       {
