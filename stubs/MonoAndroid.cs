@@ -36,7 +36,7 @@ namespace Android.StandIn
         {
             WidthPixels = 1080; HeightPixels = 1920; Density = 3; SmallestWidthDp = 360; SdkInt = 28;
             Granted = new HashSet<string>();
-            Providers = new HashSet<string> { "gps" };
+            Providers = new HashSet<string> { Android.Locations.LocationManager.GpsProvider };
             Started = new List<(Context, Intent)>();
             PermissionRequests = new List<(string[], int)>();
             Top = null;
