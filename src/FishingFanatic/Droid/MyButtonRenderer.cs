@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using android = Android;
 using Android.Widget;
 using Android.Util;
 using Android.Content;
